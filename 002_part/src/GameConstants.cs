@@ -352,8 +352,8 @@ public class GameConstants
 		wctournamentSave = PlayerPrefs.GetInt("wcSave", 0);
 		if(wctournamentSave == 1 )
 		{
-			// Only the playing-team list is emptied here. The semi-final and final lists are not
-			// cleared before GameStorage loads them.
+			// GameStorage's loads replace the contents of the playing, semi-final and final lists,
+			// so loading twice gives the same lists.
 			wcPlayingTeams.Clear();
 			wcMatchNumber = PlayerPrefs.GetInt("wcMatchNumber", 0);
 			wcknockoutMatch = PlayerPrefs.GetInt("wcKOMatchNumber",0);
@@ -465,7 +465,7 @@ public class GameConstants
 	{
 		Debug.Log(Application.systemLanguage);
 
-		for(int i = 0; i < lang.Length-1 ; i++)
+		for(int i = 0; i < lang.Length ; i++)
 		{
 			// The SystemLanguage name is compared with the table ignoring case, and on a match the
 			// index i is stored as MyLanguage. With no match, both the language and the stored

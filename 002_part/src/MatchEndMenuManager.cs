@@ -60,9 +60,9 @@ public class MatchEndMenuManager : MonoBehaviour {
         Time.timeScale = 1;
         if (BridgeScript.mode == BridgeScript.GameMode.QUICK_GAME)
             Instantiate(Resources.Load("SubMenus/QuickMatchEndMenuManager"));
-        else if (BridgeScript.mode == BridgeScript.GameMode.KO)
+        else if (BridgeScript.mode == BridgeScript.GameMode.SuddenDeath)
             Instantiate(Resources.Load("SubMenus/KOMatchEndMenuManager"));
-        else if (BridgeScript.mode == BridgeScript.GameMode.WORLD_CUP)
+        else if (BridgeScript.mode == BridgeScript.GameMode.WorldCup)
             Instantiate(Resources.Load("SubMenus/WCMatchEndMenuManager"));
 
         BridgeScript.clearAllValues();

@@ -154,7 +154,7 @@ public class PlayerEfficiencyMenuListener : MonoBehaviour {
 		totalCoins.text = "" + GameConstants.getCoins();
 	}
 	public void BackButtonClicked(){
-		if(MenuManager.subState == MenuManager.subMenusState.VERSUS_MENU){
+		if(MenuManager.subState == MenuManager.SubMenuState.VERSUS_MENU){
 			Instantiate(Resources.Load("SubMenus/VersusMenu3d"));
 			Destroy(transform.root.gameObject);
 		}else{

@@ -5,8 +5,8 @@ public class PlayerProgressSubmenuManager : MonoBehaviour {
     public UISprite starsSprite;
 
     void Awake() {
-        float matchesWon = ControllerScript.totalNumberOfMatchesWon();
-        float matchesPlayed = ControllerScript.totalNumberOfMatchesPlayed();
+        float matchesWon = GameConstants.totalNumberOfMatchesWon();
+        float matchesPlayed = GameConstants.totalNumberOfMatchesPlayed();
         float winPercentage = 0f;
         if (matchesPlayed > 0) {
             winPercentage = (matchesWon / matchesPlayed) * 100f;

@@ -12,7 +12,7 @@ public class QuickMatchEndMenuManager : MonoBehaviour {
 			GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();//starts playing admob/unity ads video if certain events are satisfied
 		}
 		GameConstants.recordAMatchComplete();//notes when a match finished
-		if(BridgeScript.winner == BridgeScript.Winner.Player){//checks if player won or lost the match
+		if(BridgeScript.winner == BridgeScript.Winner.PLAYER){//checks if player won or lost the match
 			winBonusLabel.text = "reward";	//displays "reward" in win bonus label on winning a match		
 			GameConstants.recordAMatchWon();			
 			GameConstants.updateCoins(GameConstants.getCoins() + GameConstants.CoinsEarnQuickMatchWin);//reward player with specific amount of coins			

@@ -47,7 +47,7 @@ public class SettingsMenuListener : MonoBehaviour {
         musicTitle = GameObject.FindGameObjectWithTag("music");
 
 
-        if (gameObject.name.Equals("RemoveAds") && !BridgeScript.shouldDisplayAds())
+        if (gameObject.name.Equals("RemoveAds") && !GameConstants.shoudDisplayAds())
         {
             Destroy(gameObject);
         }

@@ -112,7 +112,7 @@ public class UserProfileData : MonoBehaviour {
 					Invoke ("backButtonClicked", 2f);
 				}
 			}else{
-				SystemLanguage systemLanguage = GameConstants.getSystemLanguage();
+				GameConstants.getSystemLanguage();
 				ControllerScript.displayTutorial();
 			}
 		}else{

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class StoreMenuListener : MonoBehaviour
+{
+	public enum StoreMenuState { SELF_BUY }
+
+	public static StoreMenuState state;
+}
