@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class ControllerScript
 {
-	public static int team1;
-	public static int team2;
+	public static int team1 = 1;
+	public static int team2 = 1;
 	public static string winningTeam = string.Empty;
 	public static bool isTorunament;
 
