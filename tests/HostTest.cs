@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -30,6 +31,8 @@ public abstract class HostTest
         AndroidJavaObject.installedPackages = "";
         Application.loadedLevelName = "";
         Localization.language = "ENGLISH";
+        foreach (Type dialog in new[] { typeof(AlertDialogManager), typeof(InsufficientAmountDialogListener) })
+            dialog.GetField("AlertDialogConfirmButtonClicked", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     protected string Capture(Action action)
