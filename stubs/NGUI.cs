@@ -52,9 +52,9 @@ public static class Localization
 
 public class UITweener : MonoBehaviour
 {
-    public bool atBeginning = true;
-    public void Play() { enabled = true; atBeginning = false; }
-    public void ResetToBeginning() { atBeginning = true; }
+    public void Play() { enabled = true; }
+    /// <summary>Nothing is animated, so there is no progress to rewind.</summary>
+    public void ResetToBeginning() { }
     public override string ToString() { return enabled ? GetType().Name + " playing" : null; }
 }
 

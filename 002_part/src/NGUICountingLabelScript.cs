@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class NGUICountingLabelScript : MonoBehaviour {
 	public int endingValue;
-	public float duration = 1f;
+	const float duration = 1f;
 	int target;
 	int current;
 

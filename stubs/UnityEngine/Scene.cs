@@ -44,14 +44,12 @@ namespace UnityEngine
         public string tag = "Untagged";
         public readonly Transform transform;
         public bool activeSelf { get; private set; } = true;
-        internal bool isAsset;
 
         public GameObject(string name) : this(name, false) { }
 
         internal GameObject(string name, bool asset)
         {
             this.name = name;
-            isAsset = asset;
             transform = new Transform { gameObject = this };
             components.Add(transform);
             if (!asset) Engine.objects.Add(this);
@@ -219,7 +217,10 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject o in objects)
-                foreach (Component c in o.components) o.destroyed = c.destroyed = true;
+            {
+                o.destroyed = true;
+                o.components.ForEach(c => c.destroyed = true);
+            }
             objects.Clear();
             invokes.Clear();
             errors.Clear();
