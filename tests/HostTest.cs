@@ -22,6 +22,7 @@ public abstract class HostTest
         Engine.Reset();
         BridgeScript.clearAllValues();
         BridgeScript.mode = 0;
+        BridgeScript.winner = 0;
         ControllerScript.team1 = ControllerScript.team2 = 1;
         MenuManager.state = 0;
         MenuManager.subState = 0;

@@ -47,8 +47,7 @@ public class MatchMenuTests : HostTest
     public void QuickMatchEndPaysTheWinner()
     {
         Coins(100);
-        BridgeScript.winner = BridgeScript.Winner.PLAYER;
-        Run("QuickMatchEndMenuManager", "40");
+        Run("BridgeScript.winner=PLAYER", "BridgeScript.mode=QUICK_GAME", "MatchEndMenuManager", "QuitMatchButtonClicked", "QuickMatchEndMenuManager", "40");
         QuickMatchEndMenuManager end = Get<QuickMatchEndMenuManager>();
         Assert.Contains("[ads] state OnGameOver", output);
         Assert.Equal(new[] { "reward", "40" }, new[] { end.winBonusLabel.text, end.coinLabel.text });

@@ -55,7 +55,8 @@ public class BridgeScript
 	}
 
 	/// <summary>
-	/// Puts the per-match values back to how a match starts.
+	/// Puts the per-match values back to how a match starts. The winner stays as the fight left it,
+	/// for the end screen that the match summary opens before it clears.
 	/// </summary>
 	public static void clearAllValues()
 	{
@@ -76,7 +77,6 @@ public class BridgeScript
 		totalPlayerPoints = 0;
 		totalAIPoints = 0;
 		matchResults = string.Empty;
-		winner = 0;
 		winStatus = 0;
 		playerCurrentState = playerState.INTRO;
 		enemyCurrentState = enemyState.INTRO;
