@@ -11,6 +11,7 @@ using UnityEngine;
 public static class Host
 {
     static readonly Type[] parts = { typeof(UILabel), typeof(UISprite), typeof(UIButton), typeof(UILocalize), typeof(TweenScale), typeof(TweenColor), typeof(NGUICountingLabelScript) };
+    static List<(Type script, FieldInfo field, object value)> inspector;
 
     public static void Main(string[] args) { Run(args); }
 
@@ -18,6 +19,7 @@ public static class Host
     public static void Run(params string[] args)
     {
         Engine.Reset();
+        inspector = new List<(Type, FieldInfo, object)>();
         int i = 0;
         for (; i < args.Length && args[i].Contains('='); i++) Set(args[i]);
         Stand("UI", "UI", typeof(AdManager), typeof(GooglePlayServicesManager));
@@ -53,25 +55,33 @@ public static class Host
         return typeof(BridgeScript).Assembly.GetType(name) ?? typeof(GameObject).Assembly.GetType(name) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + name);
     }
 
-    /// <summary>Sets a public static field or property: Class.member=value.</summary>
+    /// <summary>Sets a public static field or property: Class.member=value. A script's public instance
+    /// field is kept for the next script of that class that is placed, as its inspector value.</summary>
     static void Set(string assignment)
     {
         int eq = assignment.IndexOf('='), dot = assignment.LastIndexOf('.', eq);
         Type type = Find(assignment.Substring(0, dot));
         string member = assignment.Substring(dot + 1, eq - dot - 1), text = assignment.Substring(eq + 1);
-        FieldInfo field = type.GetField(member, BindingFlags.Public | BindingFlags.Static);
+        FieldInfo field = type.GetField(member, BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance);
         PropertyInfo property = type.GetProperty(member, BindingFlags.Public | BindingFlags.Static);
         Type kind = field != null ? field.FieldType : property.PropertyType;
         object value;
         if (kind.IsEnum) value = Enum.Parse(kind, text);
         else if (kind == typeof(Vector3))
         {
-            float[] c = text.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+            float[] c = Numbers(text);
             value = new Vector3(c[0], c[1], c[2]);
         }
+        else if (kind == typeof(List<float>)) value = Numbers(text).ToList();
         else value = Convert.ChangeType(text, kind, CultureInfo.InvariantCulture);
-        if (field != null) field.SetValue(null, value);
+        if (field != null && !field.IsStatic) inspector.Add((type, field, value));
+        else if (field != null) field.SetValue(null, value);
         else property.SetValue(null, value);
+    }
+
+    static float[] Numbers(string text)
+    {
+        return text.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
     }
 
     static GameObject Stand(string name, string tag, params Type[] components)
@@ -92,7 +102,13 @@ public static class Host
         o.transform.parent = root.transform;
         o.AddComponent<AudioSource>();
         foreach (Type t in extra) Fill(o.AddComponent(t), root.transform);
-        Fill(o.AddComponent(script), root.transform);
+        Component placed = o.AddComponent(script);
+        Fill(placed, root.transform);
+        foreach (var set in inspector.Where(s => s.script == script).ToList())
+        {
+            set.field.SetValue(placed, set.value);
+            inspector.Remove(set);
+        }
         root.SetActive(true);
         return o;
     }

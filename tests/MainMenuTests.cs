@@ -75,9 +75,8 @@ public class MainMenuTests : HostTest
     [Fact]
     public void StoreLinkOpensTheAppPage()
     {
-        Run("OpenUrlOnButtonClick");
-        Get<OpenUrlOnButtonClick>().androidURL = "com.example.game";
-        Assert.Contains("open URL https://play.google.com/store/apps/details?id=com.example.game", Tap<OpenUrlOnButtonClick>("OnClick"));
+        Assert.Contains("open URL https://play.google.com/store/apps/details?id=com.example.game",
+            Run("OpenUrlOnButtonClick.androidURL=com.example.game", "OpenUrlOnButtonClick", "OnClick"));
     }
 
     [Fact]

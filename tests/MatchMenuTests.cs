@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 using Mode = BridgeScript.GameMode;
@@ -10,13 +9,11 @@ public class MatchMenuTests : HostTest
     {
         ControllerScript.team2 = 3;
         PlayerPrefs.SetString("playerName", "Ann");
-        BridgeScript.plRoundPoints = new List<float> { 10, 9.5f };
-        BridgeScript.aiRoundPoints = new List<float> { 9, 8 };
         BridgeScript.totalPlayerPoints = 19.5f;
         BridgeScript.totalAIPoints = 17;
         BridgeScript.matchResults = "Won By Points";
         BridgeScript.winner = BridgeScript.Winner.PLAYER;
-        Run("MatchEndMenuManager");
+        Run("BridgeScript.plRoundPoints=10,9.5", "BridgeScript.aiRoundPoints=9,8", "MatchEndMenuManager");
         MatchEndMenuManager summary = Get<MatchEndMenuManager>();
         Assert.Equal(new[] { "10.0", "9.5", "9.0", "8.0", "19.5", "17.0", "Ann", "Wei", "England", "China", "result: won by points" }, new[] {
             summary.playerPointsLabel[0].text, summary.playerPointsLabel[1].text, summary.AIPointsLabel[0].text, summary.AIPointsLabel[1].text,
