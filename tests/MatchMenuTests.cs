@@ -133,10 +133,10 @@ public class MatchMenuTests : HostTest
         Assert.Equal(55, PlayerPrefs.GetFloat("Defence"));
         Assert.Equal(600, GameConstants.neededCoins);
         Opened("SubMenus/InsufficientAmoutDialog");
-        MenuManager.subState = MenuManager.SubMenuState.NONE;
+        MenuManager.subState = MenuManager.SubMenuState.VERSUS_MENU;
         Tap<PlayerGymMenuScript>("BackButtonClicked");
         Opened("SubMenus/VersusMenu3d");
-        MenuManager.subState = 0;
+        MenuManager.subState = MenuManager.SubMenuState.NONE;
         Run("PlayerGymMenuScript", "BackButtonClicked");
         Opened("Menus/MainMenu");
     }

@@ -121,7 +121,7 @@ public class HUDMenu : MonoBehaviour {
     }
 
     public void staminaButton() {
-        BridgeScript.playerLife -= 5;
+        BridgeScript.playerStamina += 5;
     }
 
     public void energyGainButtonClicked() {

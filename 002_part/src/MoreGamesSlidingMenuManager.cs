@@ -91,7 +91,7 @@ public class MoreGamesSlidingMenuManager : MonoBehaviour {
         iTween.ScaleFrom(facebookButton, iTween.Hash("x", 0, "y", 0, "z", 0, "Time", 0.6f, "isLocal", true, "ignoretimescale", true));
         iTween.ScaleFrom(rateUsButton, iTween.Hash("x", 0, "y", 0, "z", 0, "Time", 0.6f, "isLocal", true, "ignoretimescale", true));
     }
-    void onDestroy() {
+    void OnDestroy() {
         if (Application.loadedLevelName.Equals("Football_Match")) {
             joystick.SetActive(true);
         }

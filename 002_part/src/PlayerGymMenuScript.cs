@@ -158,7 +158,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 	}
 
 	public void BackButtonClicked(){
-		if (MenuManager.subState == MenuManager.SubMenuState.NONE) {
+		if (MenuManager.subState == MenuManager.SubMenuState.VERSUS_MENU) {
 			Instantiate (Resources.Load("SubMenus/VersusMenu3d"));
 			Destroy (transform.root.gameObject);
 		}
