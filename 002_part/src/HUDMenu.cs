@@ -112,8 +112,11 @@ public class HUDMenu : MonoBehaviour {
     }
 
     public void hideTimesUpLabel() {
+        iTween.ScaleTo(roundUpLabel.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "Time", 0.1f, "delay", 0.5f, "oncompletetarget", this.gameObject, "oncomplete", "deactivateTimesUpLabel"));
+    }
+
+    public void deactivateTimesUpLabel() {
         roundUpLabel.SetActive(false);
-        iTween.ScaleTo(roundUpLabel.gameObject, iTween.Hash("x", 0, "y", 0, "z", 0, "Time", 0.1f, "delay", 0.5f));
     }
 
     public void energyButton() {
