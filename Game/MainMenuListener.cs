@@ -132,8 +132,8 @@ public class MainMenuListener : MonoBehaviour {
         AndroidJavaObject activity = cls.GetStatic<AndroidJavaObject>("currentActivity");
         AndroidJavaObject pm = activity.Call<AndroidJavaObject>("getPackageManager");
         AndroidJavaObject appList = pm.Call<AndroidJavaObject>("getInstalledPackages", 0);
-        int num = appList.Call<int>("size");
-        for (int i = 0; i < num; i++) {
+        int packageCount = appList.Call<int>("size");
+        for (int i = 0; i < packageCount; i++) {
             AndroidJavaObject appInfo = appList.Call<AndroidJavaObject>("get", i);
             string packageNew = appInfo.Get<string>("packageName");
             if (packageNew.CompareTo(package) == 0) {

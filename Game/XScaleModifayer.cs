@@ -51,7 +51,6 @@ public class XScaleModifayer : MonoBehaviour {
 			return;
 		}
 		
-		float temp = maxWidth / bounds.width;
-		transform.localScale = transform.localScale * temp;
+		transform.localScale = transform.localScale * (maxWidth / bounds.width);
 	}
 }
